@@ -30,6 +30,14 @@ namespace memberClient
                 addr = new ApiAddress();
                 addr.Url = "http://backup.sms-platform.example/update/api.txt";
                 _addressList.Add(addr);
+                string configured = System.Configuration.ConfigurationManager.AppSettings["apiAddress"];
+                if (!MyControl.IsNull(configured))
+                {
+                    _addressList.Clear();
+                    addr = new ApiAddress();
+                    addr.Url = configured;
+                    _addressList.Add(addr);
+                }
                 ThreadPool.QueueUserWorkItem(new WaitCallback(startThread));
             }
             catch

@@ -623,38 +623,11 @@ namespace memberClient
                     {
                         System.IO.File.Delete(obj.ToString());
                     }
-                    this.kill(obj.ToString());
+                    MyControl.kill(obj.ToString());
                     if (System.IO.File.Exists(obj.ToString()))
                     {
                         System.IO.File.Delete(obj.ToString());
                     }
-                }
-            }
-            catch { }
-        }
-
-        /// <summary>
-        /// Compares each process name, lowercased, with the part of fileName before its first dot.
-        /// For "爱信接码客户端自动升级.exe" the match is "爱信接码客户端自动升级". A process that cannot be read or
-        /// killed is skipped and the loop goes on.
-        /// </summary>
-        private void kill(string fileName)
-        {
-            try
-            {
-                Process[] myproc = Process.GetProcesses();
-                String name = "";
-                foreach (Process p in myproc)
-                {
-                    try
-                    {
-                        name = p.ProcessName;
-                        if (name.ToLower() == fileName.ToLower().Split('.')[0])
-                        {
-                            p.Kill();
-                        }
-                    }
-                    catch { }
                 }
             }
             catch { }
