@@ -42,6 +42,8 @@ namespace memberClient.Tests
             if (_server != null) _server.Stop();
             _server = new PlatformServer.Server(Port, "data.json", updateFolder);
             _server.Start();
+            // Main's clock loop sleeps in a finally block, which holds up the test domain's unload.
+            ThreadSleepConfig.TimespanSleepTime = 1000;
             File.Delete("setting.dat");
             MyControl.mySetting = new Setting();
             Messages.Clear();
@@ -125,6 +127,11 @@ namespace memberClient.Tests
                     Messages.Add((string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                     DialogResult answer = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                     f.DialogResult = answer;
+                    f.Close();
+                    return;
+                }
+                if (f is ShowNotice)
+                {
                     f.Close();
                     return;
                 }
