@@ -75,7 +75,7 @@ namespace memberClient
                                     if (type == (int)UpdateFileType.iniFileType.client)
                                     {
                                         dlf.SavePath = "new_" + dlf.FileName;
-                                        dlf.OldFileName = Path.GetFileName(Process.GetCurrentProcess().MainModule.FileName);
+                                        dlf.OldFileName = Path.GetFileName(Application.ExecutablePath);
                                         IniControl.writeIni("oldName", dlf.OldFileName);
                                         IniControl.writeIni("newName", dlf.SavePath);
                                     }

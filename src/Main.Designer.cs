@@ -390,7 +390,9 @@ namespace memberClient
             tabPage1.Controls.AddRange(new Control[] {
                 listViewMobile, groupBox12, groupBox1
             });
+            tabPage1.Location = new Point(4, 22);
             tabPage1.Name = "tabPage1";
+            tabPage1.Size = new Size(952, 567);
             tabPage1.Padding = new Padding(3);
             tabPage1.Text = "获取号码";
             // groupBox1
@@ -630,7 +632,9 @@ namespace memberClient
             ToolStripMenuItemReleaseMobile.Click += new EventHandler(ToolStripMenuItemReleaseMobile_Click);
             // tabPage2
             tabPage2.Controls.Add(groupBox2);
+            tabPage2.Location = new Point(4, 22);
             tabPage2.Name = "tabPage2";
+            tabPage2.Size = new Size(952, 567);
             tabPage2.Padding = new Padding(3);
             tabPage2.Text = "专属项目";
             // groupBox2
@@ -663,7 +667,9 @@ namespace memberClient
             listViewExclusive.View = View.Details;
             // tabPage3
             tabPage3.Controls.Add(groupBox3);
+            tabPage3.Location = new Point(4, 22);
             tabPage3.Name = "tabPage3";
+            tabPage3.Size = new Size(952, 567);
             tabPage3.Padding = new Padding(3);
             tabPage3.Text = "项目列表";
             // groupBox3
@@ -750,7 +756,9 @@ namespace memberClient
             cancelFavoriteItem.Click += new EventHandler(cancelOneFavoriteProject);
             // tabPage4
             tabPage4.Controls.Add(groupBox9);
+            tabPage4.Location = new Point(4, 22);
             tabPage4.Name = "tabPage4";
+            tabPage4.Size = new Size(952, 567);
             tabPage4.Padding = new Padding(3);
             tabPage4.Text = "消费记录";
             // groupBox9
@@ -796,7 +804,9 @@ namespace memberClient
             nextPage.LinkClicked += new LinkLabelLinkClickedEventHandler(nextPage_LinkClicked);
             // tabPage5
             tabPage5.Controls.Add(groupBox10);
+            tabPage5.Location = new Point(4, 22);
             tabPage5.Name = "tabPage5";
+            tabPage5.Size = new Size(952, 567);
             tabPage5.Padding = new Padding(3);
             tabPage5.Text = "充值记录";
             // groupBox10
@@ -843,7 +853,9 @@ namespace memberClient
             linkLabelUserRechargeNextPage.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabelUserRechargeNextPage_LinkClicked);
             // tabPage6
             tabPage6.Controls.Add(tabControlRecharge);
+            tabPage6.Location = new Point(4, 22);
             tabPage6.Name = "tabPage6";
+            tabPage6.Size = new Size(952, 567);
             tabPage6.Padding = new Padding(3);
             tabPage6.Text = "充值";
             // tabControlRecharge
@@ -1007,7 +1019,9 @@ namespace memberClient
             // tabPage7
             tabPage7.Controls.Add(groupBox7);
             tabPage7.Controls.Add(groupBox8);
+            tabPage7.Location = new Point(4, 22);
             tabPage7.Name = "tabPage7";
+            tabPage7.Size = new Size(952, 567);
             tabPage7.Padding = new Padding(3);
             tabPage7.Text = "设置";
             // groupBox7

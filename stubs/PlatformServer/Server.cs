@@ -90,7 +90,9 @@ namespace PlatformServer
                 }
                 else if (path == "/update/api.txt")
                 {
-                    Send(c, 200, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("client_api=1=" + _base + "api=2026-12-01 00:00:00\r\nregister_url=1=" + _base + "register=2026-12-01 00:00:00\r\n"));
+                    Send(c, 200, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("client_api=1=" + _base + "api=2026-12-01 00:00:00\r\n"
+                        // An older, retired address: the newer time wins.
+                        + "client_api=1=" + _base + "old/api=2026-01-01 00:00:00\r\nregister_url=1=" + _base + "register=2026-12-01 00:00:00\r\n"));
                 }
                 else if ((path == "/register" || path == "/api") && Pages.ContainsKey(path == "/api" ? Get(f, "action") : "register"))
                 {
@@ -434,6 +436,8 @@ namespace PlatformServer
         {
             c.Response.StatusCode = status;
             c.Response.ContentType = contentType;
+            // One request a connection, so a client never waits on a connection of a stopped server.
+            c.Response.KeepAlive = false;
             c.Response.ContentLength64 = body.Length;
             c.Response.OutputStream.Write(body, 0, body.Length);
             c.Response.Close();

@@ -24,7 +24,7 @@ namespace memberClient.Tests
     {
         public const int Port = 18181;
         public static string Base = "http://127.0.0.1:" + Port;
-        private static PlatformServer.Server _server;
+        public static PlatformServer.Server Server;
         /// <summary>Texts of the message boxes answered since the last Reset.</summary>
         public static List<string> Messages = new List<string>();
         /// <summary>What the next message boxes are answered with; OK when empty.</summary>
@@ -39,9 +39,9 @@ namespace memberClient.Tests
         /// </summary>
         public static void Reset(string updateFolder = "update")
         {
-            if (_server != null) _server.Stop();
-            _server = new PlatformServer.Server(Port, "data.json", updateFolder);
-            _server.Start();
+            if (Server != null) Server.Stop();
+            Server = new PlatformServer.Server(Port, "data.json", updateFolder);
+            Server.Start();
             // Main's clock loop sleeps in a finally block, which holds up the test domain's unload.
             ThreadSleepConfig.TimespanSleepTime = 1000;
             File.Delete("setting.dat");
