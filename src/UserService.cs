@@ -1,11 +1,12 @@
 /*
  * Calls the platform's API: each method posts "action=NAME&token=...&..." with the values
  * URL-encoded to MyControl.getApiAddress.ApiUrl and reads the reply as a Render of its data. A
- * failed call or a reply that cannot be read gives null.
+ * failed call or a reply that cannot be read gives null. Values are escaped with Uri, not System.Web,
+ * whose loading under Mono hides the appSettings from later reads.
  */
+using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Web;
 using Newtonsoft.Json;
 
 namespace memberClient
@@ -22,7 +23,7 @@ namespace memberClient
                 StringBuilder data = new StringBuilder("action=" + action);
                 for (int i = 0; i + 1 < pars.Length; i += 2)
                 {
-                    data.Append("&" + pars[i] + "=" + HttpUtility.UrlEncode(MyControl.ToString(pars[i + 1]), Encoding.UTF8));
+                    data.Append("&" + pars[i] + "=" + Uri.EscapeDataString(MyControl.ToString(pars[i + 1])));
                 }
                 string result = HttpHelper.SendPost(MyControl.getApiAddress.ApiUrl, data.ToString());
                 if (MyControl.IsNull(result)) return null;

@@ -221,7 +221,8 @@ namespace PlatformServer
                     {
                         Notice n = _data.Notices.FirstOrDefault(x => x.Type == Get(f, "type"));
                         if (n == null) return R("000", "暂无公告");
-                        return R("111", n.Title, string.Join("<br/>", n.Lines));
+                        // The client splits type 1 on <br/> and shows the others as they are.
+                        return R("111", n.Title, string.Join(n.Type == "1" ? "<br/>" : "\r\n", n.Lines));
                     }
                 case "checkSafeQuestion": return u.SafeQuestionId > 0 ? R("111", "已设置密保问题", "") : R("000", "未设置密保问题", "");
                 case "getSafeQuestion": return R("111", "", _data.Questions);

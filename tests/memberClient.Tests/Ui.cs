@@ -9,9 +9,9 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
-using System.Web;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -31,7 +31,10 @@ namespace memberClient.Tests
         public static Queue<DialogResult> Answers = new Queue<DialogResult>();
         /// <summary>Other dialogs: each handler is offered every open form and says whether it took it.</summary>
         public static List<Func<Form, bool>> Handlers = new List<Func<Form, bool>>();
-        private static System.Windows.Forms.Timer _responder;
+        private static System.Threading.Timer _responder;
+        private static volatile bool _posted;
+        private static Thread _ui;
+        private static Control _marshal;
         private static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
 
         /// <summary>
@@ -51,12 +54,47 @@ namespace memberClient.Tests
             Handlers.Clear();
             if (MyControl.getApiAddress == null) MyControl.getApiAddress = new GetApiAddress();
             Assert.True(Until(() => MyControl.getApiAddress.ApiUrl != null));
-            if (_responder == null)
+        }
+
+        /// <summary>
+        /// Runs body on the one thread that owns every window of the tests, where the message loop
+        /// runs between bodies and the dialog responder ticks.
+        /// </summary>
+        public static void Run(Action body)
+        {
+            if (_ui == null)
             {
-                _responder = new System.Windows.Forms.Timer { Interval = 50 };
-                _responder.Tick += (s, e) => Respond();
-                _responder.Start();
+                ManualResetEvent ready = new ManualResetEvent(false);
+                _ui = new Thread(() =>
+                {
+                    _marshal = new Control();
+                    _marshal.CreateControl();
+                    // Posted rather than ticked: a post is also run by the loop of a dialog that a response opens.
+                    _responder = new System.Threading.Timer(o =>
+                    {
+                        if (_posted) return;
+                        _posted = true;
+                        try { _marshal.BeginInvoke((MethodInvoker)Respond); }
+                        catch { _posted = false; }
+                    }, null, 50, 50);
+                    ready.Set();
+                    Application.Run();
+                });
+                _ui.IsBackground = true;
+                _ui.SetApartmentState(ApartmentState.STA);
+                _ui.Start();
+                ready.WaitOne();
             }
+            Exception error = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            _marshal.BeginInvoke((MethodInvoker)(() =>
+            {
+                try { body(); }
+                catch (Exception e) { error = e; }
+                finally { done.Set(); }
+            }));
+            done.WaitOne();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         /// <summary>Logs in through UserService, as LoginForm does, without a window.</summary>
@@ -73,7 +111,7 @@ namespace memberClient.Tests
         {
             StringBuilder body = new StringBuilder("action=" + action);
             for (int i = 0; i + 1 < pars.Length; i += 2)
-                body.Append("&" + pars[i] + "=" + HttpUtility.UrlEncode(pars[i + 1]));
+                body.Append("&" + pars[i] + "=" + Uri.EscapeDataString(pars[i + 1]));
             using (WebClient client = new WebClient { Encoding = Encoding.UTF8 })
             {
                 client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
@@ -119,17 +157,19 @@ namespace memberClient.Tests
 
         private static void Respond()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            _posted = false;
+            Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
+            // The innermost dialog first: a message box blocks every window opened before it.
+            Form box = open.LastOrDefault(f => f.GetType() == MessageBoxForm);
+            if (box != null)
             {
-                if (!f.Visible) continue;
-                if (f.GetType() == MessageBoxForm)
-                {
-                    Messages.Add((string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    DialogResult answer = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
-                    f.DialogResult = answer;
-                    f.Close();
-                    return;
-                }
+                Messages.Add((string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                box.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
+                box.Close();
+                return;
+            }
+            foreach (Form f in open.Reverse())
+            {
                 if (f is ShowNotice)
                 {
                     f.Close();
