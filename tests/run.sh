@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
-# Builds the client, the stand-in server and the tests, runs the tests under a virtual display
+# Builds the client, the stand-ins and the tests, runs the tests under a virtual display
 # and ends with the plain line "N passed, N failed".
 set -u
 cd "$(dirname "$0")/.."
+dotnet build stubs/Updater/Updater.csproj -v q -nologo || exit 1
 dotnet build tests/memberClient.Tests/memberClient.Tests.csproj -v q -nologo || exit 1
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)

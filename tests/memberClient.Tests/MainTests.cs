@@ -374,6 +374,9 @@ namespace memberClient.Tests
                 amount.Text = "5000";
                 pay.PerformClick();
                 Assert.True(Ui.Shown("最高充值金额为1000元"));
+                amount.Text = "0.5";
+                pay.PerformClick();
+                Assert.True(Ui.Shown("最低充值金额为1元"));
                 amount.Text = "20";
                 pay.PerformClick();
                 Assert.True(Ui.Until(() => C<Label>(main, "labelAlipay32").Text.StartsWith("请在")));
@@ -511,7 +514,7 @@ namespace memberClient.Tests
         }
 
         [Fact]
-        public void SmsLogMenuMakesTheLogFolderAndHelpLinksOpenThePlatformPages()
+        public void TheSmsLogMenuMakesTheLogFolder()
         {
             With(main =>
             {
