@@ -61,7 +61,10 @@ namespace PlatformServer
                     try
                     {
                         HttpListenerContext context = _listener.GetContext();
-                        ThreadPool.QueueUserWorkItem(o => Handle(context));
+                        // A thread of its own, not the pool: in-process, the client's workers may hold every pool thread.
+                        Thread worker = new Thread(() => Handle(context));
+                        worker.IsBackground = true;
+                        worker.Start();
                     }
                     catch { }
                 }
@@ -437,8 +440,6 @@ namespace PlatformServer
         {
             c.Response.StatusCode = status;
             c.Response.ContentType = contentType;
-            // One request a connection, so a client never waits on a connection of a stopped server.
-            c.Response.KeepAlive = false;
             c.Response.ContentLength64 = body.Length;
             c.Response.OutputStream.Write(body, 0, body.Length);
             c.Response.Close();

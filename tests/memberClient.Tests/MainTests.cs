@@ -22,6 +22,8 @@ namespace memberClient.Tests
                 Ui.Reset();
                 MyControl.AddErrorMessage(new InvalidOperationException("上传测试"));
                 Main = Ui.StartMain();
+                // Main_Load keeps 4 pool threads ready; the window's endless loops hold several of them.
+                ThreadPool.SetMinThreads(32, 100);
             });
         }
 

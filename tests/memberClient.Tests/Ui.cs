@@ -42,6 +42,9 @@ namespace memberClient.Tests
         /// </summary>
         public static void Reset(string updateFolder = "update")
         {
+            // Client and stand-in share this process: no waiting on two connections or on 100-continue.
+            ServicePointManager.DefaultConnectionLimit = 64;
+            ServicePointManager.Expect100Continue = false;
             if (Server != null) Server.Stop();
             Server = new PlatformServer.Server(Port, "data.json", updateFolder);
             Server.Start();
