@@ -7,7 +7,7 @@ dotnet build stubs/Updater/Updater.csproj -v q -nologo || exit 1
 dotnet build tests/memberClient.Tests/memberClient.Tests.csproj -v q -nologo || exit 1
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)
-(cd tests/memberClient.Tests/bin/Debug/net48 && MONO_IOMAP=all timeout 1500 xvfb-run -a mono "$runner" memberClient.Tests.dll -noshadow -parallel none "$@") 2>&1 | tee "$out"
+(cd tests/memberClient.Tests/bin/Debug/net48 && MONO_IOMAP=all xvfb-run -a timeout -s KILL 1500 mono "$runner" memberClient.Tests.dll -noshadow -parallel none "$@") 2>&1 | tee "$out"
 summary=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" "$out" | tail -1)
 rm -f "$out"
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
