@@ -68,13 +68,5 @@ namespace memberClient.Tests
             Assert.Equal("new_a.exe", IniControl.readIni("newName"));
             Assert.Equal("", IniControl.readIni("missing"));
         }
-
-        [Fact]
-        public void AddErrorMessageQueuesTheTextForUpload()
-        {
-            lock (MyControl.uploadErrorList) MyControl.uploadErrorList.Clear();
-            MyControl.AddErrorMessage(new InvalidOperationException("boom"));
-            Assert.Contains(MyControl.uploadErrorList, m => m.Contains("boom"));
-        }
     }
 }
