@@ -14,6 +14,7 @@ namespace memberClient
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Main());
+            Environment.Exit(0);
         }
     }
 }
