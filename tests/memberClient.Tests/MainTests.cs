@@ -22,6 +22,8 @@ namespace memberClient.Tests
                 Ui.Reset();
                 MyControl.AddErrorMessage(new InvalidOperationException("上传测试"));
                 Main = Ui.StartMain();
+                // The start's help box comes up by itself; answered here, it meets no test's own box.
+                Assert.True(Ui.Shown("选择项目后点击获取号码"));
                 // Main_Load keeps 4 pool threads ready; the window's endless loops hold several of them.
                 ThreadPool.SetMinThreads(32, 100);
             });
@@ -205,11 +207,11 @@ namespace memberClient.Tests
             {
                 Rent(main, 1);
                 string mobile = Cell(main, 0, 2);
-                Assert.Equal(mobile, Clipboard.GetText());
+                Assert.True(Ui.Until(() => Clipboard.GetText() == mobile), Clipboard.GetText());
                 Ui.Control("sendSms", "mobile", mobile, "msg", "您的验证码是 482913,5分钟内有效");
                 Assert.True(Ui.Until(() => Cell(main, 0, 3) == "482913", 30000));
                 Assert.Equal("获取短信成功", Cell(main, 0, 4));
-                Assert.Equal("您的验证码是 482913,5分钟内有效", Clipboard.GetText());
+                Assert.True(Ui.Until(() => Clipboard.GetText() == "您的验证码是 482913,5分钟内有效"), Clipboard.GetText());
                 string log = "SmsLog/" + DateTime.Now.ToString("yyyyMMdd") + ".txt";
                 Assert.True(Ui.Until(() => File.Exists(log) && File.ReadAllText(log).Contains("|" + Cell(main, 0, 1) + "|" + mobile + "|"), 5000));
                 Assert.True(Ui.Until(() => C<Button>(main, "buttonGetCode").Text == "获取短信", 20000));
@@ -261,7 +263,7 @@ namespace memberClient.Tests
                 Assert.DoesNotContain(black, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
                 C<ToolStripMenuItem>(main, "ToolStripMenuItemReleaseMobile").PerformClick();
                 Assert.True(Ui.Shown("释放所有号码成功"));
-                Assert.Empty(list.Items);
+                Assert.True(Ui.Until(() => list.Items.Count == 0));
                 Assert.Equal("000", UserService.GetCode(Token, C<ComboBox>(main, "comboBoxProject1").SelectedValue.ToString(), black).Code);
             });
         }
@@ -276,7 +278,7 @@ namespace memberClient.Tests
                 Ui.Control("payOrder", "orderNumber", UserService.Recharge(token, 4, "5").Data.OrderNumber);
                 ToolStripStatusLabel coin = C<ToolStripStatusLabel>(main, "toolStripStatusLabelUserCoin");
                 coin.PerformClick();
-                Assert.True(Ui.Until(() => coin.Text == (before + 5).ToString("0.00")));
+                Assert.True(Ui.Until(() => coin.Text == (before + 5).ToString("0.00") && !C<bool>(main, "_getUserInfoBusy")));
                 Ui.Control("expireToken", "userName", "demo");
                 Ui.Handlers.Add(Ui.LoginWith("demo", "demo123"));
                 coin.PerformClick();
@@ -341,17 +343,17 @@ namespace memberClient.Tests
                 ListView list = C<ListView>(main, "listViewTransactionRecord");
                 Label page = C<Label>(main, "labelPageNumber");
                 C<ToolStripMenuItem>(main, "TransactionRecordToolStripMenuItem").PerformClick();
-                Assert.True(Ui.Until(() => page.Text == "1/2"));
+                Assert.True(Ui.Until(() => page.Text == "1/2" && !C<bool>(main, "_getTransactionRecordBusy")));
                 Assert.Equal(10, list.Items.Count);
                 Assert.False(C<LinkLabel>(main, "previousPage").Enabled);
                 Ui.Call(main, "previousPage_LinkClicked", null, null);
                 Ui.Call(main, "nextPage_LinkClicked", null, null);
-                Assert.True(Ui.Until(() => page.Text == "2/2"));
+                Assert.True(Ui.Until(() => page.Text == "2/2" && !C<bool>(main, "_getTransactionRecordBusy")));
                 Assert.Equal(UserService.GetTransactionRecord(Token, 2).Data.Content.Count, list.Items.Count);
                 Assert.False(C<LinkLabel>(main, "nextPage").Enabled);
                 Assert.True(C<LinkLabel>(main, "previousPage").Enabled);
                 C<ToolStripMenuItem>(main, "RechargeRecordToolStripMenuItem").PerformClick();
-                Assert.True(Ui.Until(() => C<Label>(main, "labelUserRechargePageNumber").Text == "1/2"));
+                Assert.True(Ui.Until(() => C<Label>(main, "labelUserRechargePageNumber").Text == "1/2" && !C<bool>(main, "_getUserRechargeRecordBusy")));
                 Ui.Call(main, "linkLabelUserRechargeNextPage_LinkClicked", null, null);
                 Assert.True(Ui.Until(() => C<Label>(main, "labelUserRechargePageNumber").Text == "2/2"));
                 Assert.Equal(UserService.GetUserRechargeRecord(Token, 2).Data.Content.Count, C<ListView>(main, "listViewUserRecharge").Items.Count);
