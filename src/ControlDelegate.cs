@@ -271,8 +271,9 @@ namespace memberClient
 
                 }
             }
-            catch
+            catch (Exception e)
             {
+                MyControl.AddErrorMessage(e);
             }
         }
 

@@ -140,13 +140,10 @@ namespace memberClient
                 bool succeed4 = true;
                 foreach (DownloadInfo di in downloadFileList)
                 {
-                    if (di.Succeed)
+                    if (!di.Succeed || !File.Exists(di.SavePath))
                     {
-                        if (!File.Exists(di.SavePath))
-                        {
-                            succeed4 = false;
-                            di.Succeed = false;
-                        }
+                        succeed4 = false;
+                        di.Succeed = false;
                     }
                 }
                 reCount++;
@@ -163,12 +160,12 @@ namespace memberClient
             }
             if (downloansucceed)
             {
-                this.DialogResult = DialogResult.Yes;
+                this.Invoke(new MethodInvoker(() => this.DialogResult = DialogResult.Yes));
 
             }
             else
             {
-                this.DialogResult = DialogResult.No;
+                this.Invoke(new MethodInvoker(() => this.DialogResult = DialogResult.No));
             }
         }
 

@@ -92,21 +92,24 @@ namespace memberClient
                 foreach (string cn in cns)
                 {
                     string[] kv = cn.Split('=');
-                    if (kv.Length >= 2)
+                    if (kv.Length >= 3)
                     {
                         try
                         {
                             string type = kv[0].Trim();
                             string value = kv[1].Trim();
                             string url = kv[2].Trim();
-                            DateTime serverTime = MyControl.ToDateTime(kv[3]);
+                            DateTime serverTime = MyControl.ToDateTime(kv.Length > 3 ? kv[3] : "");
                            
                             if ("client_api" == type)
                             {
-                                if(_oldTime<serverTime)
+                                lock (_addressList)
                                 {
-                                    _apiUrl=url;
-                                    _oldTime = serverTime;
+                                    if(_oldTime<serverTime)
+                                    {
+                                        _apiUrl=url;
+                                        _oldTime = serverTime;
+                                    }
                                 }
                                 
                             }

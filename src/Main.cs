@@ -340,6 +340,10 @@ namespace memberClient
         AutoResetEvent _autoEvent = new AutoResetEvent(false);
         bool _getMobileBusy = false;
         bool _existGetUserInfo = false;
+        /// <summary>
+        /// Counts the account polling loops started; only the newest keeps running.
+        /// </summary>
+        int _getUserInfoLoop = 0;
         bool _getUserInfoBusy = false;
         bool _getProjectBusy = false;
         /// <summary>
@@ -610,8 +614,9 @@ namespace memberClient
 
         /// <summary>
         /// obj is a file name resolved against the current directory. The method deletes the file
-        /// if present, kills processes whose name matches its base name, then deletes again. The
-        /// single outer catch means an exception at any step ends the whole method silently.
+        /// if present, kills processes whose name matches its base name, then deletes again. A first
+        /// delete that fails, as on a running updater, still goes on to the kill; any later exception
+        /// ends the method silently.
         /// </summary>
         private void deleteUpdateSoftware(object obj)
         {
@@ -619,10 +624,14 @@ namespace memberClient
             {
                 if (obj != null)
                 {
-                    if (System.IO.File.Exists(obj.ToString()))
+                    try
                     {
-                        System.IO.File.Delete(obj.ToString());
+                        if (System.IO.File.Exists(obj.ToString()))
+                        {
+                            System.IO.File.Delete(obj.ToString());
+                        }
                     }
+                    catch { }
                     MyControl.kill(obj.ToString());
                     if (System.IO.File.Exists(obj.ToString()))
                     {

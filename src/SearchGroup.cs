@@ -220,7 +220,7 @@ namespace memberClient
             // after the removed one moves up 25 pixels to close the gap: with rows at Y 65, 90 and
             // 115, deleting the middle one leaves the last at 90.
             ComboBox delProject = null;
-            int index = 0;
+            int index = this._listProjectCombobox.Count;
             for (int i = 0; i < this._listProjectCombobox.Count; i++)
             {
                 if (this._listProjectCombobox[i].Name == name)
@@ -249,7 +249,7 @@ namespace memberClient
             // Same as deleteComboBox for search text boxes: removes by Name, returns the box or
             // null, and shifts the later boxes up 25 pixels.
             TextBox delBox = null;
-            int index = 0;
+            int index = this._listSearchTextBox.Count;
             for (int i = 0; i < this._listSearchTextBox.Count; i++)
             {
                 if (this._listSearchTextBox[i].Name == name)
@@ -275,7 +275,7 @@ namespace memberClient
         {
             // Same removal and shift for search buttons.
             System.Windows.Forms.Button delBtn = null;
-            int index = 0;
+            int index = this._listSearchButton.Count;
             for (int i = 0; i < this._listSearchButton.Count; i++)
             {
                 if (this._listSearchButton[i].Name == name)
@@ -302,7 +302,7 @@ namespace memberClient
             // Same removal and shift for delete buttons. A control is found only by its Name, so
             // the caller must pass the name it gave at creation.
             System.Windows.Forms.Button delBtn = null;
-            int index = 0;
+            int index = this._listDeleteButton.Count;
             for (int i = 0; i < this._listDeleteButton.Count; i++)
             {
                 if (this._listDeleteButton[i].Name == name)

@@ -68,6 +68,17 @@ namespace memberClient.Tests
             Assert.Equal("updater", File.ReadAllText("Updater.exe"));
             Assert.Equal("Updater.exe", IniControl.readIni("updateName"));
             Assert.Equal("new_memberClient.exe", IniControl.readIni("newName"));
+            // A file that cannot be saved, with a folder in its place, fails the update.
+            Directory.CreateDirectory("offeredBroken");
+            File.WriteAllText("offeredBroken/blocked.txt", "x");
+            Directory.CreateDirectory("blocked.txt");
+            Ui.Run(() =>
+            {
+                Ui.Reset("offeredBroken");
+                Ui.Login();
+                result = new DownloadForm().ShowDialog();
+            });
+            Assert.Equal(DialogResult.No, result);
         }
 
         [Fact]

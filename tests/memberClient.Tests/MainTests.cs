@@ -258,8 +258,15 @@ namespace memberClient.Tests
                 C<ToolStripMenuItem>(main, "ToolStripMenuItemCopyMobileAndCode").PerformClick();
                 Assert.Equal(Cell(main, 1, 2) + " 1234", Clipboard.GetText());
                 string black = Cell(main, 1, 2);
+                // Blacklisted while the polling pass waits to ask for the last number: the pass
+                // still asks for it, without an error.
+                Assert.True(Ui.Until(() => Cell(main, 1, 4) == "第 1 次获取短信"));
+                Ui.Pump(300);
                 C<ToolStripMenuItem>(main, "ToolStripMenuItemAddBlackMobile").PerformClick();
-                Assert.True(Ui.Until(() => list.Items.Count == 2));
+                Assert.True(Ui.Until(() => list.Items.Count == 2 && Cell(main, 1, 4) == "第 1 次获取短信"));
+                Assert.Equal("第 1 次获取短信", Cell(main, 0, 4));
+                lock (MyControl.uploadErrorList)
+                    Assert.DoesNotContain(MyControl.uploadErrorList.Concat(Ui.Server.ErrorMessages), m => m.Contains("ArgumentOutOfRange"));
                 Assert.DoesNotContain(black, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
                 C<ToolStripMenuItem>(main, "ToolStripMenuItemReleaseMobile").PerformClick();
                 Assert.True(Ui.Shown("释放所有号码成功"));
@@ -273,18 +280,29 @@ namespace memberClient.Tests
         {
             With(main =>
             {
-                string token = Token;
-                decimal before = decimal.Parse(UserService.GetUserInfo(token).Data.UserCoin);
-                Ui.Control("payOrder", "orderNumber", UserService.Recharge(token, 4, "5").Data.OrderNumber);
-                ToolStripStatusLabel coin = C<ToolStripStatusLabel>(main, "toolStripStatusLabelUserCoin");
-                coin.PerformClick();
-                Assert.True(Ui.Until(() => coin.Text == (before + 5).ToString("0.00") && !C<bool>(main, "_getUserInfoBusy")));
-                Ui.Control("expireToken", "userName", "demo");
-                Ui.Handlers.Add(Ui.LoginWith("demo", "demo123"));
-                coin.PerformClick();
-                Assert.True(Ui.Shown("登陆已过期"));
-                Assert.True(Ui.Until(() => MyControl.myUserInfo.UserToken != token && main.Visible));
-                Assert.Equal("111", UserService.GetUserInfo(Token).Code);
+                // The status bar and the login dialog are touched on the window's thread only.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    string token = Token;
+                    decimal before = decimal.Parse(UserService.GetUserInfo(token).Data.UserCoin);
+                    Ui.Control("payOrder", "orderNumber", UserService.Recharge(token, 4, "5").Data.OrderNumber);
+                    ToolStripStatusLabel coin = C<ToolStripStatusLabel>(main, "toolStripStatusLabelUserCoin");
+                    ToolStripStatusLabel level = C<ToolStripStatusLabel>(main, "toolStripStatusLabelUserLevelName");
+                    level.Text = "";
+                    coin.PerformClick();
+                    Assert.True(Ui.Until(() => coin.Text == (before + 5).ToString("0.00") && !C<bool>(main, "_getUserInfoBusy")));
+                    Assert.Equal(MyControl.myUserInfo.UserLevelName, level.Text);
+                    Ui.Control("expireToken", "userName", "demo");
+                    Ui.Handlers.Add(Ui.LoginWith("demo", "demo123"));
+                    level.Text = "";
+                    coin.PerformClick();
+                    Assert.True(Ui.Shown("登陆已过期"));
+                    Assert.True(Ui.Until(() => MyControl.myUserInfo.UserToken != token && main.Visible));
+                    Assert.Equal(MyControl.myUserInfo.UserLevelName, level.Text);
+                    Assert.Equal("111", UserService.GetUserInfo(Token).Code);
+                }
+                finally { Control.CheckForIllegalCrossThreadCalls = false; }
             });
         }
 
