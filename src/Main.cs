@@ -339,7 +339,7 @@ namespace memberClient
         /// </summary>
         AutoResetEvent _autoEvent = new AutoResetEvent(false);
         bool _getMobileBusy = false;
-        bool _existGetUserInfo = false;
+        bool _exitGetUserInfo = false;
         /// <summary>
         /// Counts the account polling loops started; only the newest keeps running.
         /// </summary>
@@ -358,7 +358,7 @@ namespace memberClient
         LoadingForm _loadingForm = new LoadingForm();
         bool _getTransactionRecordBusy = false;
 
-        Pager<TransactionRecord> transcationRecordPager = null;
+        Pager<TransactionRecord> transactionRecordPager = null;
 
         bool _getUserRechargeRecordBusy = false;
 
@@ -367,7 +367,7 @@ namespace memberClient
         bool _getUserProjectExclusiveBusy = false;
         bool _getPersonalInfoBusy = false;
         bool _userWithdrawalBusy = false;
-        bool _exitShoTimeout = false;
+        bool _exitShowTimeout = false;
         bool _getCodeBusy = false;
         bool _exitGetCode = false;
         private System.ComponentModel.IContainer components = null;

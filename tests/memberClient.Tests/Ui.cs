@@ -150,7 +150,7 @@ namespace memberClient.Tests
         public static void Stop(Main main)
         {
             Set(main, "_getUserInfoBusy", true);
-            Set(main, "_existGetUserInfo", true);
+            Set(main, "_exitGetUserInfo", true);
             Set(main, "_exitGetCode", true);
             Get<AutoResetEvent>(main, "_autoEvent").Set();
             Get<NotifyIcon>(main, "notifyIcon1").Visible = false;
