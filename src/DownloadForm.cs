@@ -117,7 +117,7 @@ namespace memberClient
                 }
             }
             onLog("共有 " + downloadFileList.Count + " 个文件需要更新");
-            bool downloansucceed = false;
+            bool downloadSucceed = false;
             while (true)
             {
                 foreach (DownloadInfo di in downloadFileList)
@@ -137,19 +137,19 @@ namespace memberClient
                     
 
                 }
-                bool succeed4 = true;
+                bool allSucceed = true;
                 foreach (DownloadInfo di in downloadFileList)
                 {
                     if (!di.Succeed || !File.Exists(di.SavePath))
                     {
-                        succeed4 = false;
+                        allSucceed = false;
                         di.Succeed = false;
                     }
                 }
                 reCount++;
-                if (succeed4)
+                if (allSucceed)
                 {
-                    downloansucceed = true;
+                    downloadSucceed = true;
                     break;
                 }
                 if (reCount > 10)
@@ -158,7 +158,7 @@ namespace memberClient
                 }
 
             }
-            if (downloansucceed)
+            if (downloadSucceed)
             {
                 this.Invoke(new MethodInvoker(() => this.DialogResult = DialogResult.Yes));
 

@@ -223,17 +223,17 @@ namespace memberClient
                 // SmsLog/yyyyMMdd.txt for that day, and lines written after midnight start a new
                 // file.
                 string fileName = logInfo.DirectoryName + "/" + DateTime.Now.ToString("yyyyMMdd") + ".txt";
-                FileInfo isa = new FileInfo(fileName);
+                FileInfo logFile = new FileInfo(fileName);
                 // Both branches append the whole batch line by line; FileInfo.AppendText creates
                 // the file when it is missing, and File.AppendText opens an existing one at its
                 // end.
-                if (!isa.Exists)
+                if (!logFile.Exists)
                 {
-                    using (StreamWriter writer = isa.AppendText())
+                    using (StreamWriter writer = logFile.AppendText())
                     {
-                        foreach (string chName in logInfo.Ls)
+                        foreach (string line in logInfo.Ls)
                         {
-                            writer.WriteLine(chName);
+                            writer.WriteLine(line);
                         }
 
                         writer.Flush();
@@ -244,9 +244,9 @@ namespace memberClient
                 {
                     using (StreamWriter writer = File.AppendText(fileName)) //追加
                     {
-                        foreach (string chName in logInfo.Ls)
+                        foreach (string line in logInfo.Ls)
                         {
-                            writer.WriteLine(chName);
+                            writer.WriteLine(line);
                         }
 
                         writer.Flush();
@@ -315,14 +315,14 @@ namespace memberClient
 
                 // Adds this folder's own files, and through recursion those of its subfolders, to
                 // _allFileList; any exception silently stops the walk of this folder.
-                string[] path2 = Directory.GetDirectories(path, "*", SearchOption.AllDirectories);//指定目录下的子目录，搜索包括指定目录中的所有子目录
-                string[] name = Directory.GetFiles(path); //指定目录下文件名集合
+                string[] subDirectories = Directory.GetDirectories(path, "*", SearchOption.AllDirectories);//指定目录下的子目录，搜索包括指定目录中的所有子目录
+                string[] files = Directory.GetFiles(path); //指定目录下文件名集合
 
-                for (int i = 0; i < path2.Length; i++)
+                for (int i = 0; i < subDirectories.Length; i++)
                 {
-                    search(path2[i]);
+                    search(subDirectories[i]);
                 }
-                foreach (string x in name)
+                foreach (string x in files)
                 {
                     _allFileList.Add(x);
                 }

@@ -342,9 +342,9 @@ namespace memberClient
         }
         public static void SortProjectByFavorite()
         {
-            var sortProjectrist = new List<ProjectInfo>();
-            sortProjectrist.AddRange(_allProject);
-            sortProjectrist.Sort(delegate (ProjectInfo a, ProjectInfo b)
+            var sortProjectList = new List<ProjectInfo>();
+            sortProjectList.AddRange(_allProject);
+            sortProjectList.Sort(delegate (ProjectInfo a, ProjectInfo b)
             {
                 // Comparing b to a sorts by IsFavorite in descending order, so favourites come
                 // first. List.Sort is not stable, so projects with equal flags may change order.
@@ -353,7 +353,7 @@ namespace memberClient
                 return b.IsFavorite.CompareTo(a.IsFavorite);
             });
 
-            _allProject = sortProjectrist.ToArray();
+            _allProject = sortProjectList.ToArray();
         }
         /// <summary>
         /// 是否收藏该项目
