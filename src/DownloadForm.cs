@@ -212,7 +212,7 @@ namespace memberClient
                     {
                         long totalDownloadedByte = 0;
                         byte[] by = new byte[1024];
-                        int osize = st.Read(by, 0, (int)by.Length);
+                        int osize = st.Read(by, 0, by.Length);
                         while (osize > 0)
                         {
                             totalDownloadedByte = osize + totalDownloadedByte;
@@ -222,7 +222,7 @@ namespace memberClient
                             {
                                 ControlInvoke("PROGRESSBAR", prog, "VALUE", (int)totalDownloadedByte);
                             }
-                            osize = st.Read(by, 0, (int)by.Length);
+                            osize = st.Read(by, 0, by.Length);
                             downloadPercent = (float)totalDownloadedByte / (float)totalBytes * 100;
                             ControlInvoke("LABEL", label1, downloadPercent.ToString("f2") + "%");
                             Application.DoEvents();

@@ -75,7 +75,6 @@ namespace memberClient
                 com.FormattingEnabled = true;
                 int xAxis = 0;//横坐标
                 int yAxis = 0;//纵坐标
-                int count = this._listProjectCombobox.Count;
                 if (this._listProjectCombobox.Count == 0)
                 {
                     xAxis = baseCombobox.Location.X;
@@ -112,7 +111,6 @@ namespace memberClient
             {
                 int xAxis = 0;//横坐标
                 int yAxis = 0;//纵坐标
-                int count = this._listSearchTextBox.Count;
                 if (this._listSearchTextBox.Count == 0)
                 {
                     xAxis = baseTextBox.Location.X;
@@ -328,8 +326,7 @@ namespace memberClient
         public TextBox findSearchBox(string name)
         {
             // List.Find returns the first box with this Name, or null when no box has it.
-            TextBox temp = this._listSearchTextBox.Find(m => m.Name == name);
-            return temp;
+            return this._listSearchTextBox.Find(m => m.Name == name);
 
         }
         /// <summary>
