@@ -33,12 +33,12 @@ namespace memberClient
                         tp.Parent = tps;
                         break;
                     case "TABPAGETEXT":
-                        TabPage tpp = (TabPage)control;
-                        tpp.Text = objs[0].ToString();
+                        TabPage textPage = (TabPage)control;
+                        textPage.Text = objs[0].ToString();
                         break;
                     case "TOPMOST":
-                        Form fff = (Form)control;
-                        fff.TopMost = MyControl.ToBool(objs[0]);
+                        Form topMostForm = (Form)control;
+                        topMostForm.TopMost = MyControl.ToBool(objs[0]);
                         break;
                     case "CLIPBOARD":
                         Clipboard.SetDataObject(objs[0]);
@@ -176,11 +176,11 @@ namespace memberClient
                         }
                         break;
                     case "COMBOBOXPROJECT":
-                        ComboBox cjt = (ComboBox)control;
+                        ComboBox projectBox = (ComboBox)control;
                         ProjectInfo[] projects = (ProjectInfo[])objs;
-                        cjt.ValueMember = "ProjectId";
-                        cjt.DisplayMember = "ShowProjectName";
-                        cjt.DataSource = projects;
+                        projectBox.ValueMember = "ProjectId";
+                        projectBox.DisplayMember = "ShowProjectName";
+                        projectBox.DataSource = projects;
                         break;
                     case "SHOWMESSAGE":
                         if (objs.Length == 1)

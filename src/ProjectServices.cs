@@ -228,18 +228,18 @@ namespace memberClient
         /// 如果为true则加载收藏项目，否则加载全部项目
         /// </summary>
         /// <param name="listViewProject"></param>
-        /// <param name="torF"></param>
-        public static List<ListViewItem> OnlyShowFavoriteProject(ListView listViewProject, bool torF)
+        /// <param name="onlyFavorite"></param>
+        public static List<ListViewItem> OnlyShowFavoriteProject(ListView listViewProject, bool onlyFavorite)
         {
             // Builds rows from the cache like ShowProject, but with seven values: there is no
-            // website column and the favourite is shown as 是 or 否. When torF is true, projects
+            // website column and the favourite is shown as 是 or 否. When onlyFavorite is true, projects
             // whose IsFavorite is 0 or less are skipped.
             ProjectInfo[] proList = _allProject;
             List<ListViewItem> itemList = new List<ListViewItem>();
             for (int i = 0; i < proList.Length; i++)
             {
                 bool isFavorite = proList[i].IsFavorite > 0 ? true : false;
-                if (torF && !isFavorite)
+                if (onlyFavorite && !isFavorite)
                     continue;
 
                 string projectType = proList[i].ProjectType == 2 ? "发码" : "收码";

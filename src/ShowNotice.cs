@@ -21,7 +21,7 @@ namespace memberClient
             string[] contents = content.Split(new string[] { "<br/>" }, StringSplitOptions.None);
             for (int i = 0; i < contents.Length; i++)
             {
-                richTextBoxNoticeContent.AppendText(contents[i].ToString());
+                richTextBoxNoticeContent.AppendText(contents[i]);
                 richTextBoxNoticeContent.AppendText(Environment.NewLine);
             }
         }
