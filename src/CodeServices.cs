@@ -18,8 +18,8 @@ namespace memberClient
 
             if (MyControl.mySetting.IsAutoSmsKey)
             {
-                string pattem = @"(?<verifyCode>[\d]+)";
-                Regex r = new Regex(pattem);
+                string pattern = @"(?<verifyCode>[\d]+)";
+                Regex r = new Regex(pattern);
                 MatchCollection mc = r.Matches(smsDemo);
                 if (mc != null && mc.Count > 0)
                 {
@@ -42,22 +42,22 @@ namespace memberClient
                 // no keys takes the first such run. Keys go into the pattern as regex text,
                 // unescaped. With BeforeKey "code:" and AfterKey ",", the text "code:8841,valid."
                 // gives 8841.
-                string basePattem = @"(?<verifyCode>[^.*]+)";
+                string basePattern = @"(?<verifyCode>[^.*]+)";
                 foreach (var sms in MyControl.mySetting.SmsKeyList)
                 {
-                    string pattem = basePattem;
+                    string pattern = basePattern;
                     var flag = false;
                     var key1 = sms.BeforeKey;
                     var key2 = sms.AfterKey;
                     if (!MyControl.IsNull(key1))
                     {
-                        pattem = key1 + pattem;
+                        pattern = key1 + pattern;
                     }
                     if (!MyControl.IsNull(key2))
                     {
-                        pattem = pattem + key2;
+                        pattern = pattern + key2;
                     }
-                    Regex r = new Regex(pattem);
+                    Regex r = new Regex(pattern);
                     MatchCollection mc = r.Matches(smsDemo);
                     if (mc != null && mc.Count > 0)
                     {

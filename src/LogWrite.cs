@@ -1,6 +1,6 @@
 /*
  * Queues log lines per target folder and appends them to one text file per day on background
- * threads, while a separate thread deletes old files. WriteSatusLog and WriteSmsLog feed AddLog,
+ * threads, while a separate thread deletes old files. WriteStatusLog and WriteSmsLog feed AddLog,
  * which appends to the LogInfo for "StatusLog" or "SmsLog" in the shared _lli list. Once a second,
  * writeLogToDisk copies each idle buffer's lines, marks that buffer busy and hands the copy to a
  * new WriteLog thread. WriteLog clears the flag through ChangeWriteStatus when it finishes, so
@@ -76,7 +76,7 @@ namespace memberClient
         /// 写状态日志
         /// </summary>
         /// <param name="obj"></param>
-        public void WriteSatusLog(object obj)
+        public void WriteStatusLog(object obj)
         {
             // Status lines get a local yyyy-MM-dd HH:mm:ss stamp and three spaces before the text,
             // while SMS lines are stored exactly as given.
@@ -148,16 +148,16 @@ namespace memberClient
                         {
                             if (li.Ls.Count > 0)
                             {
-                                LogInfo li1 = new LogInfo();
-                                li1.DirectoryName = li.DirectoryName;
-                                li1.Ls.AddRange(li.Ls);
+                                LogInfo batch = new LogInfo();
+                                batch.DirectoryName = li.DirectoryName;
+                                batch.Ls.AddRange(li.Ls);
 
                                 // Setting the flag and clearing the buffer inside the same lock as
                                 // the copy means no line is written twice or slips in between the
                                 // snapshot and the clear.
                                 li.WriteBusy = true;
                                 li.Ls.Clear();
-                                StartThread(li1);
+                                StartThread(batch);
 
                             }
                         }

@@ -107,7 +107,7 @@ namespace memberClient
             {
                 uploadErrorList.Add(e.ToString());
             }
-            log.WriteSatusLog(e.ToString());
+            log.WriteStatusLog(e.ToString());
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace memberClient
             }
             catch (Exception e)
             {
-                log.WriteSatusLog(e.ToString());
+                log.WriteStatusLog(e.ToString());
             }
         }
 

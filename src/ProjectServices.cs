@@ -29,16 +29,16 @@ namespace memberClient
         public static List<ListViewItem> GetProjectInfoList(ListView listViewProject, string token, string keyword)
         {
             var itemList = new List<ListViewItem>();
-            var responObj = UserService.GetProject(token, keyword);
-            if (responObj == null)
+            var response = UserService.GetProject(token, keyword);
+            if (response == null)
             {
                 return itemList;
             }
-            if (responObj.Code == "000")
+            if (response.Code == "000")
             {
                 return itemList;
             }
-            ProjectInfo[] proList = responObj.Data;
+            ProjectInfo[] proList = response.Data;
             if (proList == null)
             {
                 return itemList;
@@ -61,13 +61,13 @@ namespace memberClient
             ProjectInfo[] list = null;
             try
             {
-                var responObj = UserService.SearchProject(MyControl.myUserInfo.UserToken, keyword);
-                if (responObj != null)
+                var response = UserService.SearchProject(MyControl.myUserInfo.UserToken, keyword);
+                if (response != null)
                 {
-                    switch (responObj.Code)
+                    switch (response.Code)
                     {
                         case "111":
-                            var data = responObj.Data;
+                            var data = response.Data;
                             // When there is no keyword the result is labelled as favourites, so an
                             // empty reply becomes a single placeholder row instead of a count
                             // header.
@@ -271,14 +271,14 @@ namespace memberClient
         {
             // The ids are sent as one comma-joined string, so ["12","34"] becomes "12,34".
             var pids = string.Join(",", list.ToArray());
-            var responObj = UserService.ChangeFavouriteProject(MyControl.myUserInfo.UserToken, modifyType, pids);
-            if (responObj == null)
+            var response = UserService.ChangeFavouriteProject(MyControl.myUserInfo.UserToken, modifyType, pids);
+            if (response == null)
             {
                 return false;
             }
             // The cache changes only after the service answers 111, so a failed call leaves the
             // local favourite flags as they were.
-            if (responObj.Code != "111")
+            if (response.Code != "111")
                 return false;
             //修改后端数据
             for (int i = 0; i < list.Count; i++)

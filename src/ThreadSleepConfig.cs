@@ -13,7 +13,7 @@ namespace memberClient
         /// <summary>
         /// 获取当前用户信息的时间间隔
         /// </summary>
-        public static int GetuserInfoSleepTime = 10000;
+        public static int GetUserInfoSleepTime = 10000;
 
     }
 }

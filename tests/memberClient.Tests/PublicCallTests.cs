@@ -62,7 +62,7 @@ namespace memberClient.Tests
             LogWrite log = new LogWrite();
             string line = "sms " + Guid.NewGuid();
             log.WriteSmsLog(line);
-            log.WriteSatusLog("status " + line);
+            log.WriteStatusLog("status " + line);
             Assert.True(Ui.Until(() => File.Exists(file) && File.ReadAllText(file).Contains(line), 5000));
             Assert.True(Ui.Until(() => File.Exists("StatusLog/" + DateTime.Now.ToString("yyyyMMdd") + ".txt"), 5000));
             log.Stop();
