@@ -133,44 +133,44 @@ namespace PlatformServer
             switch (action)
             {
                 case "login": return Login(Get(f, "userName"), Get(f, "password"));
-                case "getTimespan": return R("111", "", new { Time = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds });
+                case "getTimespan": return Reply("111", "", new { Time = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds });
                 case "sendSms":
                     {
                         Rental r = _rentals.FirstOrDefault(x => x.Mobile == Get(f, "mobile"));
-                        if (r == null) return R("000", "该号码未被占用");
+                        if (r == null) return Reply("000", "该号码未被占用");
                         r.Sms = Get(f, "msg");
-                        return R("111", "短信已送达", "");
+                        return Reply("111", "短信已送达", "");
                     }
                 case "payOrder":
                     {
                         Order o = _orders.FirstOrDefault(x => x.OrderNumber == Get(f, "orderNumber"));
-                        if (o == null || o.Paid) return R("000", "订单不存在或已支付");
+                        if (o == null || o.Paid) return Reply("000", "订单不存在或已支付");
                         o.Paid = true;
                         o.User.UserCoin += o.Amount;
                         o.User.UserTotalRecharge += o.Amount;
-                        o.User.Recharges.Insert(0, Rec("在线充值,订单号" + o.OrderNumber, Money(o.Amount)));
-                        return R("111", "支付成功", "");
+                        o.User.Recharges.Insert(0, NewRecord("在线充值,订单号" + o.OrderNumber, Money(o.Amount)));
+                        return Reply("111", "支付成功", "");
                     }
                 case "expireToken":
                     {
                         List<string> keys = _tokens.Where(x => x.Value.UserName == Get(f, "userName")).Select(x => x.Key).ToList();
                         keys.ForEach(k => _tokens.Remove(k));
-                        return R("111", "已失效" + keys.Count + "个登录", "");
+                        return Reply("111", "已失效" + keys.Count + "个登录", "");
                     }
                 case "disableUser":
                     {
                         User d = _data.Users.FirstOrDefault(x => x.UserName == Get(f, "userName"));
-                        if (d == null) return R("000", "用户不存在");
+                        if (d == null) return Reply("000", "用户不存在");
                         d.Disabled = true;
-                        return R("111", "已禁用", "");
+                        return Reply("111", "已禁用", "");
                     }
             }
             User u;
-            if (!_tokens.TryGetValue(Get(f, "token"), out u)) return R("003", "登录已过期,请重新登录");
-            if (u.Disabled) return R("032", "账号已被禁用");
+            if (!_tokens.TryGetValue(Get(f, "token"), out u)) return Reply("003", "登录已过期,请重新登录");
+            if (u.Disabled) return Reply("032", "账号已被禁用");
             switch (action)
             {
-                case "getUserInfo": return R("111", "", UserInfo(u, Get(f, "token")));
+                case "getUserInfo": return Reply("111", "", UserInfo(u, Get(f, "token")));
                 case "getProject": return Projects(u, Get(f, "keyword").Trim(), false);
                 case "searchProject": return Projects(u, Get(f, "keyword").Trim(), true);
                 case "changeFavouriteProject":
@@ -181,30 +181,30 @@ namespace PlatformServer
                             if (!add) u.Favourites.Remove(id);
                             else if (!u.Favourites.Contains(id) && Visible(u).Any(p => p.ProjectId == id)) u.Favourites.Add(id);
                         }
-                        return R("111", add ? "收藏成功" : "取消收藏成功", "");
+                        return Reply("111", add ? "收藏成功" : "取消收藏成功", "");
                     }
                 case "addProject":
                     {
                         string name = Get(f, "projectName").Trim();
-                        if (name == "") return R("000", "项目名称不能为空");
+                        if (name == "") return Reply("000", "项目名称不能为空");
                         Project p = new Project { ProjectId = _data.Projects.Max(x => x.ProjectId) + 1, ProjectName = name, ProjectPrice = "0.00", ProjectType = 1, ProjectStatus = 2, Website = Get(f, "website"), Remark = Get(f, "remark"), Owner = u.UserName };
                         _data.Projects.Add(p);
-                        return R("111", "提交成功,请等待审核", p.ProjectId.ToString());
+                        return Reply("111", "提交成功,请等待审核", p.ProjectId.ToString());
                     }
                 case "getMobile": return GetMobile(u, f);
                 case "getCode":
                     {
                         Rental r = _rentals.FirstOrDefault(x => x.User == u && x.ProjectId == ToInt(Get(f, "projectId")) && x.Mobile == Get(f, "mobile"));
-                        if (r == null) return R("000", "号码未获取或已释放");
-                        if (r.Sms == null) return R("100", "尚未收到短信");
+                        if (r == null) return Reply("000", "号码未获取或已释放");
+                        if (r.Sms == null) return Reply("100", "尚未收到短信");
                         if (!r.Charged)
                         {
                             Project p = _data.Projects.First(x => x.ProjectId == r.ProjectId);
                             u.UserCoin -= Price(p);
-                            u.Transactions.Insert(0, Rec("项目[" + p.ProjectName + "]号码" + r.Mobile + "接收短信扣费", "-" + Money(Price(p))));
+                            u.Transactions.Insert(0, NewRecord("项目[" + p.ProjectName + "]号码" + r.Mobile + "接收短信扣费", "-" + Money(Price(p))));
                             r.Charged = true;
                         }
-                        return R("111", "获取成功", new { r.ProjectId, r.Mobile, Msg = r.Sms });
+                        return Reply("111", "获取成功", new { r.ProjectId, r.Mobile, Msg = r.Sms });
                     }
                 case "addBlackMobile":
                     {
@@ -214,71 +214,71 @@ namespace PlatformServer
                             _rentals.RemoveAll(r => r.User == u && r.Mobile == m);
                             if (!_black.Add(u.UserName + "|" + ToInt(Get(f, "projectId")) + "|" + m)) listed.Add(m);
                         }
-                        if (listed.Count > 0) return R("213", "号码" + string.Join(",", listed) + "已在黑名单中", "");
-                        return R("111", "加入黑名单成功", "");
+                        if (listed.Count > 0) return Reply("213", "号码" + string.Join(",", listed) + "已在黑名单中", "");
+                        return Reply("111", "加入黑名单成功", "");
                     }
-                case "releaseAllMobile": return R("111", "已释放" + _rentals.RemoveAll(r => r.User == u) + "个号码", "");
+                case "releaseAllMobile": return Reply("111", "已释放" + _rentals.RemoveAll(r => r.User == u) + "个号码", "");
                 case "getTransactionRecord": return Page(u.Transactions, Get(f, "pageNumber"));
                 case "getUserRechargeRecord": return Page(u.Recharges, Get(f, "pageNumber"));
                 case "getNotice":
                     {
                         Notice n = _data.Notices.FirstOrDefault(x => x.Type == Get(f, "type"));
-                        if (n == null) return R("000", "暂无公告");
+                        if (n == null) return Reply("000", "暂无公告");
                         // The client splits type 1 on <br/> and shows the others as they are.
-                        return R("111", n.Title, string.Join(n.Type == "1" ? "<br/>" : "\r\n", n.Lines));
+                        return Reply("111", n.Title, string.Join(n.Type == "1" ? "<br/>" : "\r\n", n.Lines));
                     }
-                case "checkSafeQuestion": return u.SafeQuestionId > 0 ? R("111", "已设置密保问题", "") : R("000", "未设置密保问题", "");
-                case "getSafeQuestion": return R("111", "", _data.Questions);
+                case "checkSafeQuestion": return u.SafeQuestionId > 0 ? Reply("111", "已设置密保问题", "") : Reply("000", "未设置密保问题", "");
+                case "getSafeQuestion": return Reply("111", "", _data.Questions);
                 case "setSafeQuestion":
                     {
                         int id = ToInt(Get(f, "questionId"));
-                        if (!_data.Questions.Any(q => (int)q["QuestionId"] == id)) return R("000", "请选择密保问题");
-                        if (Get(f, "answer").Trim() == "") return R("000", "密保答案不能为空");
+                        if (!_data.Questions.Any(q => (int)q["QuestionId"] == id)) return Reply("000", "请选择密保问题");
+                        if (Get(f, "answer").Trim() == "") return Reply("000", "密保答案不能为空");
                         u.SafeQuestionId = id;
                         u.SafeAnswer = Get(f, "answer").Trim();
-                        return R("111", "密保问题设置成功", "");
+                        return Reply("111", "密保问题设置成功", "");
                     }
                 case "changeApiStatus":
                     {
-                        if (u.SafeQuestionId == 0) return R("000", "请先设置密保问题");
+                        if (u.SafeQuestionId == 0) return Reply("000", "请先设置密保问题");
                         string s = Get(f, "apiStatus");
-                        if (s != "0" && s != "1") return R("000", "参数错误");
+                        if (s != "0" && s != "1") return Reply("000", "参数错误");
                         u.ApiStatus = ToInt(s);
-                        return R("111", "修改成功", "");
+                        return Reply("111", "修改成功", "");
                     }
                 case "changeUsePlatMobile":
                     {
                         string s = Get(f, "usePlatMobile");
-                        if (s != "0" && s != "1") return R("000", "参数错误");
+                        if (s != "0" && s != "1") return Reply("000", "参数错误");
                         u.UsePlatMobile = s;
-                        return R("111", "修改成功", "");
+                        return Reply("111", "修改成功", "");
                     }
-                case "getUserProjectExclusive": return R("111", "", u.Exclusives);
-                case "getRechargeInfo": return R("111", "", _data.PayMethods);
+                case "getUserProjectExclusive": return Reply("111", "", u.Exclusives);
+                case "getRechargeInfo": return Reply("111", "", _data.PayMethods);
                 case "recharge":
                     {
                         decimal amount;
-                        if (!decimal.TryParse(Get(f, "amount"), NumberStyles.Number, Inv, out amount) || amount <= 0) return R("000", "充值金额不正确");
-                        if (!_data.PayMethods.Any(p => p["PayNumber"].ToString() == Get(f, "payNumber"))) return R("000", "支付方式不存在");
+                        if (!decimal.TryParse(Get(f, "amount"), NumberStyles.Number, Inv, out amount) || amount <= 0) return Reply("000", "充值金额不正确");
+                        if (!_data.PayMethods.Any(p => p["PayNumber"].ToString() == Get(f, "payNumber"))) return Reply("000", "支付方式不存在");
                         Order o = new Order { User = u, OrderNumber = (++_orderSeq).ToString(), PayNumber = Get(f, "payNumber"), Amount = amount };
                         _orders.Add(o);
-                        return R("111", "订单已生成", new { o.OrderNumber, ImageUrl = _base + "qrcode?order=" + o.OrderNumber });
+                        return Reply("111", "订单已生成", new { o.OrderNumber, ImageUrl = _base + "qrcode?order=" + o.OrderNumber });
                     }
                 case "getAlipayResult":
                     {
                         Order o = _orders.FirstOrDefault(x => x.User == u && x.OrderNumber == Get(f, "orderNumber"));
-                        if (o == null) return R("000", "订单不存在");
-                        if (!o.Paid) return R("000", "订单未支付");
-                        return R("111", "充值成功", new { o.OrderNumber, ImageUrl = _base + "qrcode?order=" + o.OrderNumber });
+                        if (o == null) return Reply("000", "订单不存在");
+                        if (!o.Paid) return Reply("000", "订单未支付");
+                        return Reply("111", "充值成功", new { o.OrderNumber, ImageUrl = _base + "qrcode?order=" + o.OrderNumber });
                     }
                 case "confirmRecharge":
                     {
-                        if (Get(f, "transferNumber").Trim() == "") return R("000", "请填写转账交易号");
+                        if (Get(f, "transferNumber").Trim() == "") return Reply("000", "请填写转账交易号");
                         TransferClaims.Add(u.UserName + "|" + Get(f, "payNumber") + "|" + Get(f, "transferNumber").Trim());
-                        return R("111", "提交成功,请等待审核", "");
+                        return Reply("111", "提交成功,请等待审核", "");
                     }
                 case "getAgentList":
-                    return R("111", "", _data.Users.Where(x => x.Agent == u.UserName).Select(x => new
+                    return Reply("111", "", _data.Users.Where(x => x.Agent == u.UserName).Select(x => new
                     {
                         x.UserName, UserCoin = Money(x.UserCoin), UserTotalRecharge = Money(x.UserTotalRecharge), UserTotalCommission = Money(x.UserTotalCommission),
                         UserCommission = Money(x.UserCommission), x.UserIntegral, x.UserLevelName, x.MaxMobileCount, x.Qq, x.Email, x.AlipayAccount, x.AlipayName
@@ -286,7 +286,7 @@ namespace PlatformServer
                 case "getDownloadFileList":
                     {
                         IEnumerable<string> names = Directory.Exists(_updateFolder) ? Directory.GetFiles(_updateFolder).Select(Path.GetFileName).OrderBy(x => x) : Enumerable.Empty<string>();
-                        return R("111", "", names.Select(n => new
+                        return Reply("111", "", names.Select(n => new
                         {
                             FileType = n.Equals("memberClient.exe", StringComparison.OrdinalIgnoreCase) ? 1 : n.Equals("Updater.exe", StringComparison.OrdinalIgnoreCase) ? 2 : 0,
                             FileName = n, DownloadUrl = _base + "files/" + Uri.EscapeDataString(n)
@@ -294,19 +294,19 @@ namespace PlatformServer
                     }
                 case "uploadErrorMessage":
                     ErrorMessages.Add(Get(f, "message"));
-                    return R("111", "提交成功", "");
+                    return Reply("111", "提交成功", "");
             }
-            return R("000", "未知操作:" + action);
+            return Reply("000", "未知操作:" + action);
         }
 
         private object Login(string userName, string password)
         {
             User u = _data.Users.FirstOrDefault(x => x.UserName == userName && x.Password == password);
-            if (u == null) return R("000", "用户名或密码错误");
-            if (u.Disabled) return R("032", "账号已被禁用");
+            if (u == null) return Reply("000", "用户名或密码错误");
+            if (u.Disabled) return Reply("032", "账号已被禁用");
             string token = Guid.NewGuid().ToString("N");
             _tokens[token] = u;
-            return R("111", "登录成功", UserInfo(u, token));
+            return Reply("111", "登录成功", UserInfo(u, token));
         }
 
         private object UserInfo(User u, string token)
@@ -326,7 +326,7 @@ namespace PlatformServer
         /// <summary>Name contains keyword or id equals it; an empty keyword gives all, or the favourites when favouritesOnEmpty.</summary>
         private object Projects(User u, string keyword, bool favouritesOnEmpty)
         {
-            return R("111", "", Visible(u)
+            return Reply("111", "", Visible(u)
                 .Where(p => keyword == "" ? !favouritesOnEmpty || u.Favourites.Contains(p.ProjectId) : p.ProjectName.Contains(keyword) || p.ProjectId.ToString() == keyword)
                 .Select(p => new { p.ProjectId, p.ProjectName, p.ProjectPrice, ProjectRemark = p.Remark, p.Remark, p.ProjectType, IsFavorite = u.Favourites.Contains(p.ProjectId) ? 1 : 0, p.ProjectStatus, p.Website })
                 .ToList());
@@ -338,15 +338,15 @@ namespace PlatformServer
             int size = ToInt(Get(f, "size"));
             int vno = Get(f, "vno") == "" ? -1 : ToInt(Get(f, "vno"));
             string mobile = Get(f, "mobile").Trim(), isp = Get(f, "phoneType"), match = Get(f, "locationMatching"), level = Get(f, "locationLevel"), location = Get(f, "location").Trim();
-            if (ids.Count == 0 || size <= 0) return R("000", "请选择项目并填写获取数量");
+            if (ids.Count == 0 || size <= 0) return Reply("000", "请选择项目并填写获取数量");
             int held = _rentals.Count(r => r.User == u);
-            if (held + size * ids.Count > u.MaxMobileCount) return R("202", "最多同时占用" + u.MaxMobileCount + "个号码,当前已占用" + held + "个,请先释放号码");
+            if (held + size * ids.Count > u.MaxMobileCount) return Reply("202", "最多同时占用" + u.MaxMobileCount + "个号码,当前已占用" + held + "个,请先释放号码");
             List<Project> projects = new List<Project>();
             foreach (int id in ids)
             {
                 Project p = _data.Projects.FirstOrDefault(x => x.ProjectId == id && x.ProjectStatus == 1);
-                if (p == null) return R("000", "项目" + id + "不存在或不可用");
-                if (u.UserCoin < Price(p)) return R("000", "余额不足,请先充值");
+                if (p == null) return Reply("000", "项目" + id + "不存在或不可用");
+                if (u.UserCoin < Price(p)) return Reply("000", "余额不足,请先充值");
                 projects.Add(p);
             }
             bool filterLocation = (match == "include" || match == "exclude") && location != "";
@@ -364,8 +364,8 @@ namespace PlatformServer
                     got.Add(new { r.Number, r.ProjectId, r.Mobile, Location = m.Province + m.City });
                 }
             }
-            if (got.Count == 0) return R("000", "暂无符合条件的号码");
-            return R("111", "获取成功", got);
+            if (got.Count == 0) return Reply("000", "暂无符合条件的号码");
+            return Reply("111", "获取成功", got);
         }
 
         /// <summary>Page of 10 from a newest-first list; the page number is clamped into 1..TotalPages.</summary>
@@ -373,19 +373,19 @@ namespace PlatformServer
         {
             int pages = Math.Max(1, (list.Count + 9) / 10);
             int page = Math.Min(Math.Max(ToInt(pageNumber), 1), pages);
-            return R("111", "", new
+            return Reply("111", "", new
             {
                 ResultCode = 111, PageNumber = page, PageSize = 10, TotalPages = pages, TotalElements = list.Count,
                 Content = list.Skip((page - 1) * 10).Take(10).Select((r, i) => new { RowNumber = (page - 1) * 10 + i + 1, r.CoinRemark, r.Coin, r.AddTime }).ToList()
             });
         }
 
-        private static object R(string code, string msg, object data = null)
+        private static object Reply(string code, string msg, object data = null)
         {
             return new { Code = code, Msg = msg, Data = data };
         }
 
-        private static Record Rec(string remark, string coin)
+        private static Record NewRecord(string remark, string coin)
         {
             return new Record { CoinRemark = remark, Coin = coin, AddTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
         }
