@@ -435,6 +435,10 @@ namespace memberClient
                     this.notifyIcon1.Text = notifyName;
                     this.notifyIcon1.ContextMenuStrip = this.contextMenuStrip3;
                     loginForm.Dispose();
+                    // Runs before the workers start: a worker's ControlInvoke made while Main_Load is
+                    // still running may run at once on the worker (as under Mono), and init would
+                    // then put the placeholder back over the favourites.
+                    this.init();
                     // Only queues work on the thread pool and returns at once, so the status
                     // labels below are filled while those tasks are still running.
                     this.StartInitThread();
@@ -516,8 +520,6 @@ namespace memberClient
                         MyControl.AddErrorMessage(ex);
                     }
                     #endregion
-
-                    this.init();
                 }
                 else
                 {
